@@ -1,0 +1,136 @@
+using System.IO;
+using System.Diagnostics;
+using System.Windows.Forms; // for Application.DoEvents()
+
+namespace QUAVENOR
+{
+    class CZip2tool
+    {
+        private byte[] Indalt1 = {
+                                     };
+        private string Name1 = "zipunzip.exe";
+
+        private byte[] Indalt2 = {
+                                     };
+        private string Name2 = "cygz.dll";
+
+        public string sxZip;
+        private string sFile1;
+        private string sFile2;
+
+        private string sAppPath = "";
+
+        public bool WaitShell(string ApplicationString, string Parameters)
+        {
+            bool Erg = true;
+            try
+            {
+                ProcessStartInfo commandPSI = new ProcessStartInfo(ApplicationString, Parameters);
+                commandPSI.WindowStyle = ProcessWindowStyle.Hidden;
+                commandPSI.UseShellExecute = false;
+                commandPSI.CreateNoWindow = true;
+
+                Process ProcExt = new Process();
+                ProcExt.StartInfo = commandPSI;
+                ProcExt.Start();
+                Application.DoEvents();
+
+                while (!ProcExt.WaitForExit(50)) { Application.DoEvents(); };
+            }
+            catch
+            {
+                Erg = false;
+            }
+            return Erg;
+        }
+
+        ~CZip2tool()
+        {
+            if (File.Exists(sFile1)) File.Delete(sFile1);
+            if (File.Exists(sFile2)) File.Delete(sFile2);
+        }
+
+        public int MakeUmgebung()
+        {
+            int Erg = 0;
+
+            sFile1 = Path.Combine(sAppPath, Name1);
+            if (File.Exists(sFile1)) File.Delete(sFile1);
+            File.WriteAllBytes(sFile1, Indalt1);
+            sxZip = sFile1;
+
+            sFile2 = Path.Combine(sAppPath, Name2);
+            if (File.Exists(sFile2)) File.Delete(sFile2);
+            File.WriteAllBytes(sFile2, Indalt2);
+
+            return Erg;
+        }
+
+        public int ExtractToDir(string sZipFiel, string sZielDir, ref string sSubDir)
+        {
+            int Erg = -1;
+
+            if (!File.Exists(sFile1)) { return Erg; }
+            if (!File.Exists(sFile2)) { return Erg; }
+
+            if (sZipFiel.Length <= 0) { return Erg; }
+            if (!File.Exists(sZipFiel)) { return Erg; }
+
+            if (!Directory.Exists(sZielDir))
+            {
+                Directory.CreateDirectory(sZielDir);
+            }
+
+            string ShellString = " x -y -o\"" + sZielDir + "\" \"" + sZipFiel + "\"";
+            bool bErg = WaitShell(sFile1, ShellString);
+            if (!bErg) { return Erg; }
+            Erg = 1;
+
+            string sf = Path.Combine(sZielDir, "QUAVENOR_CD");
+            string myFile = "";
+            string SzielFile = "";
+            string onlyName = "";
+            if (Directory.Exists(sf))
+            {
+                string[] AFiel = Directory.GetFiles(sf);
+                foreach (string tFile in AFiel)
+                {
+                    myFile = tFile;
+                    onlyName = Path.GetFileName(myFile);
+                    SzielFile = Path.Combine(sZielDir, onlyName);
+                    if (File.Exists(myFile))
+                    {
+                        if (File.Exists(SzielFile)) File.Delete(SzielFile);
+                        File.Move(myFile, SzielFile);
+                        if (File.Exists(SzielFile) && File.Exists(myFile)) File.Delete(myFile);
+                    }
+                }
+
+                string[] ADir = Directory.GetDirectories(sf);
+                foreach (string tDir in ADir)
+                {
+                    myFile = tDir;
+                    onlyName = Path.GetFileName(myFile);
+                    SzielFile = Path.Combine(sZielDir, onlyName);
+                    if (Directory.Exists(SzielFile)) Directory.Delete(SzielFile, true);
+                    Directory.Move(myFile, SzielFile);
+                    if (Directory.Exists(SzielFile) && Directory.Exists(myFile)) Directory.Delete(myFile, true);
+                }
+
+                if (Directory.Exists(sf)) Directory.Delete(sf, true);
+            }
+
+            sSubDir = sZielDir;
+
+            return Erg;
+        }
+
+        public int CompressfromDir(string sQuellDir, string sZipFile)
+        {
+            int Erg = -1;
+            if (!File.Exists(sFile1)) { return Erg; }
+            if (!File.Exists(sFile2)) { return Erg; }
+            return Erg;
+        }
+    }
+}

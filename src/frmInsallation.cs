@@ -1,0 +1,280 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QUAVENOR
+{
+    public partial class frmInsallation : Form
+    {
+        #region Funktionen
+        private bool GetRegTachoPrev()
+        {
+            bool bReturn = false;
+            Microsoft.Win32.RegistryKey oRegKey = null;
+            Microsoft.Win32.RegistryKey oRegKey1 = null;
+            Microsoft.Win32.RegistryKey oRegKeyDAKO = null;
+            try
+            {
+                oRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
+                if (oRegKey == null)
+                {
+                    return (bReturn);
+                }
+                oRegKey1 = oRegKey.OpenSubKey("DAKO", true);
+                if (oRegKey1 == null)
+                {
+                    return (bReturn);
+                }
+
+                oRegKeyDAKO = oRegKey1.OpenSubKey("Tachograph", true);
+                if (oRegKeyDAKO == null)
+                {
+                    return (bReturn);
+                }
+                SetDefReg(oRegKeyDAKO, "DATENDIR", "C:\\DAKO\\Daten");
+                SetDefReg(oRegKeyDAKO, "SETTINGSPATH", "C:\\ProgramData\\DAKO");
+                SetDefReg(oRegKeyDAKO, "LogPath", "C:\\DAKO\\Daten\\LogPath");
+                SetDefReg(oRegKeyDAKO, "WatchPath", "C:\\DAKO\\Daten\\Container");
+                sSaveContainer = oRegKeyDAKO.GetValue("ContainerPath").ToString();
+
+                SetDefReg(oRegKeyDAKO, "ContainerPath", "C:\\DAKO\\Daten\\Container");
+                SetDefReg(oRegKeyDAKO, "DBPath", "C:\\DAKO\\Daten\\Datenbanken");
+                SetDefReg(oRegKeyDAKO, "ListPath", "C:\\DAKO\\Daten\\Export");
+                SetDefReg(oRegKeyDAKO, "StorePath", "C:\\DAKO\\Daten\\Store");
+                SetDefReg(oRegKeyDAKO, "DocumentsPath", "C:\\DAKO\\Daten\\DocumentsPath");
+
+                SetDefReg(oRegKeyDAKO, "ProtocolHeadDB", "C:\\DAKO\\Daten\\Datenbanken\\ProtocolHead.mdb");
+                SetDefReg(oRegKeyDAKO, "RecordSheetsArchive", "C:\\DAKO\\Daten\\RecordSheetsArchive");
+                SetDefReg(oRegKeyDAKO, "OWIPath", "C:\\DAKO\\Daten\\OWI");
+                SetDefReg(oRegKeyDAKO, "RecordSheetsPath", "C:\\DAKO\\Daten\\RecordSheets");
+                SetDefReg(oRegKeyDAKO, "ImagePilePath", "C:\\DAKO\\Daten\\Scans");
+                SetDefReg(oRegKeyDAKO, "EditPath", "C:\\DAKO\\Daten\\ETC");
+                bReturn = true;
+            }
+            catch (System.Exception e)
+            {
+                sSaveContainer = "";
+                string message = e.Message;
+                MakeOutputText("Fehler in GetRegTachoPrev");
+                MakeOutputText(message);
+            }
+            return (bReturn);
+        }
+        private void SetDefReg(Microsoft.Win32.RegistryKey myKeyDAKOTacho, string sItemName, string sItemNameValue)
+        {
+            string strItemNameValue;
+            System.Windows.Forms.Application.DoEvents();
+
+            strItemNameValue = "";
+            try
+            {
+                strItemNameValue = myKeyDAKOTacho.GetValue(sItemName).ToString();
+                if (strItemNameValue != sItemNameValue)
+                {
+                    myKeyDAKOTacho.SetValue(sItemName, sItemNameValue);
+                }
+            }
+            catch
+            {
+            }
+            System.Windows.Forms.Application.DoEvents();
+        }
+        private bool SetRegAfterSetup()
+        {
+            bool bReturn = false;
+            Microsoft.Win32.RegistryKey oRegKey = null;
+            Microsoft.Win32.RegistryKey oRegDAKO = null;
+            Microsoft.Win32.RegistryKey oRegDAKOTacho = null;
+            if (sSaveContainer == "")
+            {
+                return (false);
+            }
+            
+            oRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
+            if (oRegKey == null)
+            {
+                return (bReturn);
+            }
+            
+                oRegDAKO = oRegKey.OpenSubKey("DAKO", true);
+            if (oRegDAKO == null)
+            {
+                return (bReturn);
+            }
+
+            oRegDAKOTacho = oRegDAKO.OpenSubKey("Tachograph", true);
+            if (oRegDAKOTacho == null)
+            {
+                return (bReturn);
+            }
+            SetDefReg(oRegDAKOTacho, "ContainerPath", sSaveContainer);
+            SetDefReg(oRegDAKOTacho, "WatchPath", sSaveContainer);
+            bReturn = true;
+            return (bReturn);
+        }
+
+        private int CheckDAKO(ref string sLicMonitor)
+        {
+            int lRet = 0;
+            sLicMonitor = "";
+            string sTmp = "";
+            Microsoft.Win32.RegistryKey myRegKey = null;
+            try
+            {
+                myRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\DAKO\\DKLicence", true);
+                if (myRegKey == null)
+                {
+                    return (lRet);
+                }
+                sTmp = myRegKey.GetValue("DKLicenceMonitor", "").ToString();
+                if (sTmp.Length<=0)
+                {
+                    return (lRet);
+                }
+                if (System.IO.File.Exists(sTmp))
+                {
+                    sLicMonitor = sTmp;
+                }
+                else
+                {
+                    return (lRet);
+                }
+            }
+            catch (System.Exception e)
+            {
+                sTmp = e.Message;
+                sLicMonitor = "";
+                lRet = -1;
+                return (lRet);
+            }
+            lRet = 1;
+            return (lRet);
+        }
+
+
+
+        #endregion
+
+        #region EventHandler
+        private void beendenToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ButExit_Click(sender, new EventArgs());
+        }
+        private void ButClearText_Click(object sender, EventArgs e)
+        {
+            TBAusgabe.Text = "";
+        }
+        private void ButLicMan_Click(object sender, EventArgs e)
+        {
+            ButExit.BackColor = ColPass;
+            if (bMonitor)
+            {
+                bMonitor = false;
+
+                if (sLicMonitor.Length > 0)
+                {
+                    if (System.IO.File.Exists(sLicMonitor))
+                    {
+                        oForm1 = new frmInfo();
+                        oForm1.StartPosition = FormStartPosition.CenterParent;
+                        oForm1.ShowDialog();
+                        WaitShell(sLicMonitor, "");
+                    }
+                }
+                ButLicMan.Text = "Seriennummer einfügen";
+            }
+            else
+            {
+                bMonitor = true;
+                string sSN = System.Windows.Forms.Clipboard.GetText();
+                if (sSN.Length == 19)
+                {
+                    String[] sSplit = sSN.Split(new Char[] { '-' });
+                    if (sSplit.Length == 4)
+                    {
+                        TBSN1.Text = sSN;
+                    }
+                }
+                TBLicFile.Focus();
+                ButLicMan.Text = "Seriennummer";
+            }
+        }
+        private void CBText_CheckedChanged(object sender, EventArgs e)
+        {
+            if (CBText.Checked)
+            {
+                ButClearText.Visible = true;
+                TBAusgabe.Visible = true;
+                PicBold.Visible = false;
+            }
+            else
+            {
+                ButClearText.Visible = false;
+                TBAusgabe.Visible = false;
+                PicBold.Visible = true;
+            }
+        }
+        private void timBild_Tick(object sender, EventArgs e)
+        {
+            timBild.Enabled = false;
+            timBildCounter++;
+            timBildCounter = timBildCounter % 3;
+            switch (timBildCounter)
+            {
+                case 0:
+                    PicBold.Image = PBBlid0.Image;
+                    break;
+                case 1:
+                    PicBold.Image = PBBlid1.Image;
+                    break;
+                case 2:
+                    PicBold.Image = PBBlid2.Image;
+                    break;
+                default:
+                    break;
+            }
+            if (PBarWork.Value == 100)
+            {
+                PicBold.Image = PBBlidFinished.Image;
+            }
+            timBild.Enabled = true;
+        }
+
+        private void frmInsallation_Load(object sender, EventArgs e)
+        {
+            if (dtMeldung != null)
+            {
+                dtMeldung.Rows.Clear();
+                dtMeldung.Columns.Clear();
+            }
+            else
+            {
+                dtMeldung = new System.Data.DataTable();
+            }
+            dtMeldung.Columns.Add("Meld");
+        }
+
+        private void ButFree_Click(object sender, EventArgs e)
+        {
+            ReadReg();
+            if (System.IO.File.Exists(sLicMonitor))
+            {
+                WaitShell(sLicMonitor, "");
+            }
+        }
+
+        private void frmInsallation_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            bTh_RunInstall = false;
+        }
+        private void ButTest_Click(object sender, EventArgs e)
+        {
+        }
+
+
+        #endregion
+
+    }
+}
