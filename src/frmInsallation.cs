@@ -8,6 +8,22 @@ namespace QUAVENOR
 {
     public partial class frmInsallation : Form
     {
+        #region Variablen
+        private string sSaveContainer = "";
+        private string sLicMonitor = "";
+        private bool bMonitor = false;
+        private bool bTh_RunInstall = false;
+        private int timBildCounter = 0;
+        private frmInfo oForm1;
+        private Color ColPass = Color.LightGreen;
+        private DataTable dtMeldung;
+
+        public frmInsallation()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
         #region Funktionen
         private bool GetRegTachoPrev()
         {
@@ -152,12 +168,32 @@ namespace QUAVENOR
             lRet = 1;
             return (lRet);
         }
+        private void ReadReg()
+        {
+            if (CheckDAKO(ref sLicMonitor) != 1)
+            {
+                MakeOutputText("Kein Lizenzmonitor registriert");
+            }
+        }
+        private void MakeOutputText(string sText)
+        {
+            dtMeldung.Rows.Add(sText);
+            TBAusgabe.AppendText(sText + Environment.NewLine);
+        }
+        private bool WaitShell(string sApplication, string sParameters)
+        {
+            return (new CZip2tool().WaitShell(sApplication, sParameters));
+        }
 
 
 
         #endregion
 
         #region EventHandler
+        private void ButExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
         private void beendenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ButExit_Click(sender, new EventArgs());

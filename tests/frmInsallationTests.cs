@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using QUAVENOR;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QUAVENOR.Tests
+{
+    public class frmInsallationTests : IDisposable
+    {
+        private readonly string sDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly frmInsallation oForm = new frmInsallation();
+
+        public frmInsallationTests()
+        {
+            Directory.CreateDirectory(sDir);
+            Environment.CurrentDirectory = sDir;
+            Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\DAKO", false);
+            oForm.Show();
+        }
+
+        public void Dispose()
+        {
+            oForm.Dispose();
+        }
+
+        private T Get<T>(string sName)
+        {
+            return (T)typeof(frmInsallation).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+        }
+
+        private string Ausgabe => Get<TextBox>("TBAusgabe").Text;
+
+        [Fact]
+        public void Fenster_oeffnet_mit_seinen_Steuerelementen()
+        {
+            foreach (string sName in new[] { "ButExit", "CBText", "TBAusgabe", "ButClearText", "PicBold", "PBBlid0", "PBBlid1",
+                "PBBlid2", "PBBlidFinished", "PBarWork", "ButLicMan", "TBSN1", "TBLicFile", "ButFree" })
+            {
+                Assert.Single(oForm.Controls.Find(sName, true));
+            }
+            Assert.True(oForm.Visible);
+        }
+
+        [Fact]
+        public void Menue_Beenden_schliesst_das_Fenster()
+        {
+            Get<ToolStripMenuItem>("beendenToolStripMenuItem").PerformClick();
+            Assert.True(oForm.IsDisposed);
+        }
+
+        [Fact]
+        public void Meldungen_anzeigen_tauscht_Bild_und_Text()
+        {
+            Get<CheckBox>("CBText").Checked = true;
+            Assert.True(Get<TextBox>("TBAusgabe").Visible && Get<Button>("ButClearText").Visible);
+            Assert.False(Get<PictureBox>("PicBold").Visible);
+            Get<CheckBox>("CBText").Checked = false;
+            Assert.False(Get<TextBox>("TBAusgabe").Visible || Get<Button>("ButClearText").Visible);
+            Assert.True(Get<PictureBox>("PicBold").Visible);
+        }
+
+        [Fact]
+        public void Text_loeschen_leert_die_Ausgabe()
+        {
+            Get<CheckBox>("CBText").Checked = true;
+            Get<TextBox>("TBAusgabe").Text = "Meldung";
+            Get<Button>("ButClearText").PerformClick();
+            Assert.Equal("", Ausgabe);
+        }
+
+        [Fact]
+        public void Timer_zeigt_die_Bilder_reihum_und_am_Ende_das_fertige()
+        {
+            PictureBox oPic = Get<PictureBox>("PicBold");
+            List<Image> aGesehen = new List<Image> { oPic.Image };
+            Stopwatch oUhr = Stopwatch.StartNew();
+            while (aGesehen.Count < 5 && oUhr.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                if (oPic.Image != aGesehen[aGesehen.Count - 1]) aGesehen.Add(oPic.Image);
+            }
+            Assert.Equal(new[] { null, Get<PictureBox>("PBBlid1").Image, Get<PictureBox>("PBBlid2").Image,
+                Get<PictureBox>("PBBlid0").Image, Get<PictureBox>("PBBlid1").Image }, aGesehen);
+            Get<ProgressBar>("PBarWork").Value = 100;
+            while (oPic.Image != Get<PictureBox>("PBBlidFinished").Image && oUhr.ElapsedMilliseconds < 7000) Application.DoEvents();
+            Assert.Same(Get<PictureBox>("PBBlidFinished").Image, oPic.Image);
+        }
+
+        [Fact]
+        public void MakeUmgebungDLL_schreibt_die_DLL_in_den_aktuellen_Ordner()
+        {
+            File.WriteAllText(Path.Combine(sDir, "Umgebung.dll"), "alt");
+            CMakeDLL oDLL = new CMakeDLL { sDLLName = "Umgebung.dll" };
+            int iErg = oDLL.MakeUmgebungDLL();
+            Assert.Equal(new FileInfo(Path.Combine(sDir, "Umgebung.dll")).Length, iErg);
+            Assert.Equal(0, iErg);
+            Assert.Equal(iErg, oDLL.iStatus);
+        }
+    }
+}
