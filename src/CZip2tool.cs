@@ -6,8 +6,7 @@ namespace QUAVENOR
 {
     class CZip2tool
     {
-        private byte[] Indalt1 = {
-                                     };
+        private byte[] Indalt1 = LeseResource("zipunzip.exe");
         private string Name1 = "zipunzip.exe";
 
         private byte[] Indalt2 = {
@@ -18,7 +17,14 @@ namespace QUAVENOR
         private string sFile1;
         private string sFile2;
 
-        private string sAppPath = "";
+        private string sAppPath = System.Environment.CurrentDirectory;
+
+        private static byte[] LeseResource(string sName)
+        {
+            MemoryStream oStream = new MemoryStream();
+            typeof(CZip2tool).Assembly.GetManifestResourceStream(sName).CopyTo(oStream);
+            return oStream.ToArray();
+        }
 
         public bool WaitShell(string ApplicationString, string Parameters)
         {

@@ -36,6 +36,7 @@ namespace QUAVENOR
             this.TBSN1 = new System.Windows.Forms.TextBox();
             this.TBLicFile = new System.Windows.Forms.TextBox();
             this.ButFree = new System.Windows.Forms.Button();
+            this.ButInstall = new System.Windows.Forms.Button();
             // 
             // menuStrip1
             // 
@@ -79,7 +80,7 @@ namespace QUAVENOR
             this.timBild.Interval = 500;
             this.timBild.Tick += new System.EventHandler(this.timBild_Tick);
             // 
-            // ButLicMan, TBSN1, TBLicFile, ButFree
+            // ButLicMan, TBSN1, TBLicFile, ButFree, ButInstall
             // 
             this.ButLicMan.Location = new System.Drawing.Point(490, 35);
             this.ButLicMan.Name = "ButLicMan";
@@ -97,6 +98,11 @@ namespace QUAVENOR
             this.ButFree.Size = new System.Drawing.Size(150, 25);
             this.ButFree.Text = "Freischalten";
             this.ButFree.Click += new System.EventHandler(this.ButFree_Click);
+            this.ButInstall.Location = new System.Drawing.Point(490, 149);
+            this.ButInstall.Name = "ButInstall";
+            this.ButInstall.Size = new System.Drawing.Size(150, 25);
+            this.ButInstall.Text = "Installieren";
+            this.ButInstall.Click += new System.EventHandler(this.ButInstall_Click);
             // 
             // CBText, ButClearText, PBarWork, ButExit
             // 
@@ -125,7 +131,7 @@ namespace QUAVENOR
             this.ClientSize = new System.Drawing.Size(655, 370);
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.menuStrip1, this.PicBold, this.TBAusgabe, this.PBBlid0, this.PBBlid1, this.PBBlid2, this.PBBlidFinished,
-                this.ButLicMan, this.TBSN1, this.TBLicFile, this.ButFree, this.CBText, this.ButClearText, this.PBarWork, this.ButExit });
+                this.ButLicMan, this.TBSN1, this.TBLicFile, this.ButFree, this.ButInstall, this.CBText, this.ButClearText, this.PBarWork, this.ButExit });
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "frmInsallation";
             this.Text = "QUAVENOR Installation";
@@ -153,5 +159,6 @@ namespace QUAVENOR
         private System.Windows.Forms.TextBox TBSN1;
         private System.Windows.Forms.TextBox TBLicFile;
         private System.Windows.Forms.Button ButFree;
+        private System.Windows.Forms.Button ButInstall;
     }
 }

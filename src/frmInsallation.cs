@@ -305,6 +305,37 @@ namespace QUAVENOR
         {
             bTh_RunInstall = false;
         }
+        private void ButInstall_Click(object sender, EventArgs e)
+        {
+            bTh_RunInstall = true;
+            PBarWork.Value = 0;
+            string sSubDir = "";
+            string sZipFile = System.IO.Path.Combine(Environment.CurrentDirectory, "QUAVENOR_CD.zip");
+            CZip2tool oZip = new CZip2tool();
+            oZip.MakeUmgebung();
+            PBarWork.Value = 10;
+            if (oZip.ExtractToDir(sZipFile, System.IO.Path.Combine(Environment.CurrentDirectory, "QUAVENOR"), ref sSubDir) < 0)
+            {
+                MakeOutputText("Das Installationspaket " + sZipFile + " konnte nicht entpackt werden");
+                return;
+            }
+            PBarWork.Value = 40;
+            if (!bTh_RunInstall)
+            {
+                return;
+            }
+            GetRegTachoPrev();
+            PBarWork.Value = 50;
+            if (!WaitShell(System.IO.Path.Combine(sSubDir, "setup.exe"), ""))
+            {
+                MakeOutputText("setup.exe konnte nicht gestartet werden");
+            }
+            PBarWork.Value = 80;
+            SetRegAfterSetup();
+            ReadReg();
+            PBarWork.Value = 100;
+            MakeOutputText("Die Installation ist abgeschlossen");
+        }
         private void ButTest_Click(object sender, EventArgs e)
         {
         }

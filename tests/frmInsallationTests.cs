@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -34,6 +35,19 @@ namespace QUAVENOR.Tests
         private T Get<T>(string sName)
         {
             return (T)typeof(frmInsallation).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
+        }
+
+        private static RegistryKey Tacho => Registry.LocalMachine.CreateSubKey("SOFTWARE\\DAKO\\Tachograph");
+
+        private void MachePaket()
+        {
+            using (ZipArchive oZip = ZipFile.Open(Path.Combine(sDir, "QUAVENOR_CD.zip"), ZipArchiveMode.Create))
+            {
+                foreach (string sName in new[] { "QUAVENOR_CD/liesmich.txt", "QUAVENOR_CD/Daten/daten.txt" })
+                {
+                    using (StreamWriter oWriter = new StreamWriter(oZip.CreateEntry(sName).Open())) oWriter.Write(sName);
+                }
+            }
         }
 
         private string Ausgabe => Get<TextBox>("TBAusgabe").Text;
@@ -103,6 +117,42 @@ namespace QUAVENOR.Tests
             Assert.Equal(new FileInfo(Path.Combine(sDir, "Umgebung.dll")).Length, iErg);
             Assert.Equal(0, iErg);
             Assert.Equal(iErg, oDLL.iStatus);
+        }
+
+        [Fact]
+        public void Installieren_entpackt_das_Paket_und_behaelt_den_Containerpfad()
+        {
+            MachePaket();
+            Tacho.SetValue("ContainerPath", "/kunde/Container");
+            Tacho.SetValue("WatchPath", "/kunde/Watch");
+            Tacho.SetValue("DBPath", "/kunde/DB");
+            Get<Button>("ButInstall").PerformClick();
+            Assert.Equal("QUAVENOR_CD/liesmich.txt", File.ReadAllText(Path.Combine(sDir, "QUAVENOR", "liesmich.txt")));
+            Assert.True(File.Exists(Path.Combine(sDir, "QUAVENOR", "Daten", "daten.txt")));
+            Assert.False(Directory.Exists(Path.Combine(sDir, "QUAVENOR", "QUAVENOR_CD")));
+            Assert.Equal("/kunde/Container", Tacho.GetValue("ContainerPath"));
+            Assert.Equal("/kunde/Container", Tacho.GetValue("WatchPath"));
+            Assert.Equal("C:\\DAKO\\Daten\\Datenbanken", Tacho.GetValue("DBPath"));
+            Assert.Equal(100, Get<ProgressBar>("PBarWork").Value);
+        }
+
+        [Fact]
+        public void Installieren_ohne_Paket_meldet_es_und_laesst_die_Registry_stehen()
+        {
+            Tacho.SetValue("DBPath", "/kunde/DB");
+            Get<Button>("ButInstall").PerformClick();
+            Assert.Contains("QUAVENOR_CD.zip", Ausgabe);
+            Assert.Equal("/kunde/DB", Tacho.GetValue("DBPath"));
+        }
+
+        [Fact]
+        public void Installieren_ohne_ContainerPath_meldet_den_Fehler_und_stellt_nichts_zurueck()
+        {
+            MachePaket();
+            Tacho.SetValue("WatchPath", "/kunde/Watch");
+            Get<Button>("ButInstall").PerformClick();
+            Assert.Contains("Fehler in GetRegTachoPrev", Ausgabe);
+            Assert.Equal("C:\\DAKO\\Daten\\Container", Tacho.GetValue("WatchPath"));
         }
     }
 }
