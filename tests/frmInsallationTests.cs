@@ -154,5 +154,31 @@ namespace QUAVENOR.Tests
             Assert.Contains("Fehler in GetRegTachoPrev", Ausgabe);
             Assert.Equal("C:\\DAKO\\Daten\\Container", Tacho.GetValue("WatchPath"));
         }
+
+        [Fact]
+        public void Freischalten_startet_den_registrierten_Lizenzmonitor()
+        {
+            Get<Button>("ButFree").PerformClick();
+            Assert.Contains("Kein Lizenzmonitor", Ausgabe);
+            string sMonitor = Path.Combine(sDir, "monitor.sh");
+            File.WriteAllText(sMonitor, "#!/bin/sh\ntouch " + Path.Combine(sDir, "gestartet") + "\n");
+            Process.Start("chmod", "+x " + sMonitor).WaitForExit();
+            Registry.LocalMachine.CreateSubKey("SOFTWARE\\DAKO\\DKLicence").SetValue("DKLicenceMonitor", sMonitor);
+            Get<Button>("ButFree").PerformClick();
+            Assert.True(File.Exists(Path.Combine(sDir, "gestartet")));
+        }
+
+        [Theory]
+        [InlineData("ABCD-EFGH-IJKL-MNOP", "ABCD-EFGH-IJKL-MNOP")]
+        [InlineData("ABCD-EFGH-IJKL-MNO", "alt")]
+        [InlineData("ABCD EFGH-IJKL-MNOP", "alt")]
+        public void Seriennummer_einfuegen_nimmt_nur_eine_Seriennummer_aus_der_Zwischenablage(string sClip, string sErwartet)
+        {
+            Get<TextBox>("TBSN1").Text = "alt";
+            Clipboard.SetText(sClip);
+            Get<Button>("ButLicMan").PerformClick();
+            Assert.Equal(sErwartet, Get<TextBox>("TBSN1").Text);
+            Assert.Equal("Seriennummer", Get<Button>("ButLicMan").Text);
+        }
     }
 }
