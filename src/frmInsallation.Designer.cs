@@ -25,11 +25,11 @@ namespace QUAVENOR
             this.CBText = new System.Windows.Forms.CheckBox();
             this.TBAusgabe = new System.Windows.Forms.TextBox();
             this.ButClearText = new System.Windows.Forms.Button();
-            this.PicBold = new System.Windows.Forms.PictureBox();
-            this.PBBlid0 = new System.Windows.Forms.PictureBox();
-            this.PBBlid1 = new System.Windows.Forms.PictureBox();
-            this.PBBlid2 = new System.Windows.Forms.PictureBox();
-            this.PBBlidFinished = new System.Windows.Forms.PictureBox();
+            this.PicBild = new System.Windows.Forms.PictureBox();
+            this.PBBild0 = new System.Windows.Forms.PictureBox();
+            this.PBBild1 = new System.Windows.Forms.PictureBox();
+            this.PBBild2 = new System.Windows.Forms.PictureBox();
+            this.PBBildFinished = new System.Windows.Forms.PictureBox();
             this.PBarWork = new System.Windows.Forms.ProgressBar();
             this.timBild = new System.Windows.Forms.Timer(this.components);
             this.ButLicMan = new System.Windows.Forms.Button();
@@ -49,11 +49,11 @@ namespace QUAVENOR
             this.beendenToolStripMenuItem.Text = "Beenden";
             this.beendenToolStripMenuItem.Click += new System.EventHandler(this.beendenToolStripMenuItem_Click);
             // 
-            // PicBold, TBAusgabe in its place, and the hidden frames of the animation (blank placeholders)
+            // PicBild, TBAusgabe in its place, and the hidden frames of the animation (blank placeholders)
             // 
-            this.PicBold.Location = new System.Drawing.Point(12, 35);
-            this.PicBold.Name = "PicBold";
-            this.PicBold.Size = new System.Drawing.Size(460, 260);
+            this.PicBild.Location = new System.Drawing.Point(12, 35);
+            this.PicBild.Name = "PicBild";
+            this.PicBild.Size = new System.Drawing.Size(460, 260);
             this.TBAusgabe.Location = new System.Drawing.Point(12, 35);
             this.TBAusgabe.Multiline = true;
             this.TBAusgabe.Name = "TBAusgabe";
@@ -61,18 +61,18 @@ namespace QUAVENOR
             this.TBAusgabe.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.TBAusgabe.Size = new System.Drawing.Size(460, 260);
             this.TBAusgabe.Visible = false;
-            this.PBBlid0.Image = new System.Drawing.Bitmap(460, 260);
-            this.PBBlid0.Name = "PBBlid0";
-            this.PBBlid0.Visible = false;
-            this.PBBlid1.Image = new System.Drawing.Bitmap(460, 260);
-            this.PBBlid1.Name = "PBBlid1";
-            this.PBBlid1.Visible = false;
-            this.PBBlid2.Image = new System.Drawing.Bitmap(460, 260);
-            this.PBBlid2.Name = "PBBlid2";
-            this.PBBlid2.Visible = false;
-            this.PBBlidFinished.Image = new System.Drawing.Bitmap(460, 260);
-            this.PBBlidFinished.Name = "PBBlidFinished";
-            this.PBBlidFinished.Visible = false;
+            this.PBBild0.Image = new System.Drawing.Bitmap(460, 260);
+            this.PBBild0.Name = "PBBild0";
+            this.PBBild0.Visible = false;
+            this.PBBild1.Image = new System.Drawing.Bitmap(460, 260);
+            this.PBBild1.Name = "PBBild1";
+            this.PBBild1.Visible = false;
+            this.PBBild2.Image = new System.Drawing.Bitmap(460, 260);
+            this.PBBild2.Name = "PBBild2";
+            this.PBBild2.Visible = false;
+            this.PBBildFinished.Image = new System.Drawing.Bitmap(460, 260);
+            this.PBBildFinished.Name = "PBBildFinished";
+            this.PBBildFinished.Visible = false;
             // 
             // timBild
             // 
@@ -130,7 +130,7 @@ namespace QUAVENOR
             // 
             this.ClientSize = new System.Drawing.Size(655, 370);
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
-                this.menuStrip1, this.PicBold, this.TBAusgabe, this.PBBlid0, this.PBBlid1, this.PBBlid2, this.PBBlidFinished,
+                this.menuStrip1, this.PicBild, this.TBAusgabe, this.PBBild0, this.PBBild1, this.PBBild2, this.PBBildFinished,
                 this.ButLicMan, this.TBSN1, this.TBLicFile, this.ButFree, this.ButInstall, this.CBText, this.ButClearText, this.PBarWork, this.ButExit });
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "frmInsallation";
@@ -148,11 +148,11 @@ namespace QUAVENOR
         private System.Windows.Forms.CheckBox CBText;
         private System.Windows.Forms.TextBox TBAusgabe;
         private System.Windows.Forms.Button ButClearText;
-        private System.Windows.Forms.PictureBox PicBold;
-        private System.Windows.Forms.PictureBox PBBlid0;
-        private System.Windows.Forms.PictureBox PBBlid1;
-        private System.Windows.Forms.PictureBox PBBlid2;
-        private System.Windows.Forms.PictureBox PBBlidFinished;
+        private System.Windows.Forms.PictureBox PicBild;
+        private System.Windows.Forms.PictureBox PBBild0;
+        private System.Windows.Forms.PictureBox PBBild1;
+        private System.Windows.Forms.PictureBox PBBild2;
+        private System.Windows.Forms.PictureBox PBBildFinished;
         private System.Windows.Forms.ProgressBar PBarWork;
         private System.Windows.Forms.Timer timBild;
         private System.Windows.Forms.Button ButLicMan;

@@ -55,8 +55,8 @@ namespace QUAVENOR.Tests
         [Fact]
         public void Fenster_oeffnet_mit_seinen_Steuerelementen()
         {
-            foreach (string sName in new[] { "ButExit", "CBText", "TBAusgabe", "ButClearText", "PicBold", "PBBlid0", "PBBlid1",
-                "PBBlid2", "PBBlidFinished", "PBarWork", "ButLicMan", "TBSN1", "TBLicFile", "ButFree" })
+            foreach (string sName in new[] { "ButExit", "CBText", "TBAusgabe", "ButClearText", "PicBild", "PBBild0", "PBBild1",
+                "PBBild2", "PBBildFinished", "PBarWork", "ButLicMan", "TBSN1", "TBLicFile", "ButFree" })
             {
                 Assert.Single(oForm.Controls.Find(sName, true));
             }
@@ -75,10 +75,10 @@ namespace QUAVENOR.Tests
         {
             Get<CheckBox>("CBText").Checked = true;
             Assert.True(Get<TextBox>("TBAusgabe").Visible && Get<Button>("ButClearText").Visible);
-            Assert.False(Get<PictureBox>("PicBold").Visible);
+            Assert.False(Get<PictureBox>("PicBild").Visible);
             Get<CheckBox>("CBText").Checked = false;
             Assert.False(Get<TextBox>("TBAusgabe").Visible || Get<Button>("ButClearText").Visible);
-            Assert.True(Get<PictureBox>("PicBold").Visible);
+            Assert.True(Get<PictureBox>("PicBild").Visible);
         }
 
         [Fact]
@@ -93,7 +93,7 @@ namespace QUAVENOR.Tests
         [Fact]
         public void Timer_zeigt_die_Bilder_reihum_und_am_Ende_das_fertige()
         {
-            PictureBox oPic = Get<PictureBox>("PicBold");
+            PictureBox oPic = Get<PictureBox>("PicBild");
             List<Image> aGesehen = new List<Image> { oPic.Image };
             Stopwatch oUhr = Stopwatch.StartNew();
             while (aGesehen.Count < 5 && oUhr.ElapsedMilliseconds < 5000)
@@ -101,11 +101,11 @@ namespace QUAVENOR.Tests
                 Application.DoEvents();
                 if (oPic.Image != aGesehen[aGesehen.Count - 1]) aGesehen.Add(oPic.Image);
             }
-            Assert.Equal(new[] { null, Get<PictureBox>("PBBlid1").Image, Get<PictureBox>("PBBlid2").Image,
-                Get<PictureBox>("PBBlid0").Image, Get<PictureBox>("PBBlid1").Image }, aGesehen);
+            Assert.Equal(new[] { null, Get<PictureBox>("PBBild1").Image, Get<PictureBox>("PBBild2").Image,
+                Get<PictureBox>("PBBild0").Image, Get<PictureBox>("PBBild1").Image }, aGesehen);
             Get<ProgressBar>("PBarWork").Value = 100;
-            while (oPic.Image != Get<PictureBox>("PBBlidFinished").Image && oUhr.ElapsedMilliseconds < 7000) Application.DoEvents();
-            Assert.Same(Get<PictureBox>("PBBlidFinished").Image, oPic.Image);
+            while (oPic.Image != Get<PictureBox>("PBBildFinished").Image && oUhr.ElapsedMilliseconds < 7000) Application.DoEvents();
+            Assert.Same(Get<PictureBox>("PBBildFinished").Image, oPic.Image);
         }
 
         [Fact]
