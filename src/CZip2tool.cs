@@ -6,10 +6,10 @@ namespace QUAVENOR
 {
     class CZip2tool
     {
-        private byte[] Indalt1 = LeseResource("zipunzip.exe");
+        private byte[] Inhalt1 = LeseResource("zipunzip.exe");
         private string Name1 = "zipunzip.exe";
 
-        private byte[] Indalt2 = {
+        private byte[] Inhalt2 = {
                                      };
         private string Name2 = "cygz.dll";
 
@@ -41,7 +41,7 @@ namespace QUAVENOR
                 ProcExt.Start();
                 Application.DoEvents();
 
-                while (!ProcExt.WaitForExit(50)) { Application.DoEvents(); };
+                while (!ProcExt.WaitForExit(50)) { Application.DoEvents(); }
             }
             catch
             {
@@ -62,53 +62,53 @@ namespace QUAVENOR
 
             sFile1 = Path.Combine(sAppPath, Name1);
             if (File.Exists(sFile1)) File.Delete(sFile1);
-            File.WriteAllBytes(sFile1, Indalt1);
+            File.WriteAllBytes(sFile1, Inhalt1);
             sxZip = sFile1;
 
             sFile2 = Path.Combine(sAppPath, Name2);
             if (File.Exists(sFile2)) File.Delete(sFile2);
-            File.WriteAllBytes(sFile2, Indalt2);
+            File.WriteAllBytes(sFile2, Inhalt2);
 
             return Erg;
         }
 
-        public int ExtractToDir(string sZipFiel, string sZielDir, ref string sSubDir)
+        public int ExtractToDir(string sZipFile, string sZielDir, ref string sSubDir)
         {
             int Erg = -1;
 
             if (!File.Exists(sFile1)) { return Erg; }
             if (!File.Exists(sFile2)) { return Erg; }
 
-            if (sZipFiel.Length <= 0) { return Erg; }
-            if (!File.Exists(sZipFiel)) { return Erg; }
+            if (sZipFile.Length <= 0) { return Erg; }
+            if (!File.Exists(sZipFile)) { return Erg; }
 
             if (!Directory.Exists(sZielDir))
             {
                 Directory.CreateDirectory(sZielDir);
             }
 
-            string ShellString = " x -y -o\"" + sZielDir + "\" \"" + sZipFiel + "\"";
+            string ShellString = " x -y -o\"" + sZielDir + "\" \"" + sZipFile + "\"";
             bool bErg = WaitShell(sFile1, ShellString);
             if (!bErg) { return Erg; }
             Erg = 1;
 
             string sf = Path.Combine(sZielDir, "QUAVENOR_CD");
             string myFile = "";
-            string SzielFile = "";
+            string sZielFile = "";
             string onlyName = "";
             if (Directory.Exists(sf))
             {
-                string[] AFiel = Directory.GetFiles(sf);
-                foreach (string tFile in AFiel)
+                string[] AFile = Directory.GetFiles(sf);
+                foreach (string tFile in AFile)
                 {
                     myFile = tFile;
                     onlyName = Path.GetFileName(myFile);
-                    SzielFile = Path.Combine(sZielDir, onlyName);
+                    sZielFile = Path.Combine(sZielDir, onlyName);
                     if (File.Exists(myFile))
                     {
-                        if (File.Exists(SzielFile)) File.Delete(SzielFile);
-                        File.Move(myFile, SzielFile);
-                        if (File.Exists(SzielFile) && File.Exists(myFile)) File.Delete(myFile);
+                        if (File.Exists(sZielFile)) File.Delete(sZielFile);
+                        File.Move(myFile, sZielFile);
+                        if (File.Exists(sZielFile) && File.Exists(myFile)) File.Delete(myFile);
                     }
                 }
 
@@ -117,10 +117,10 @@ namespace QUAVENOR
                 {
                     myFile = tDir;
                     onlyName = Path.GetFileName(myFile);
-                    SzielFile = Path.Combine(sZielDir, onlyName);
-                    if (Directory.Exists(SzielFile)) Directory.Delete(SzielFile, true);
-                    Directory.Move(myFile, SzielFile);
-                    if (Directory.Exists(SzielFile) && Directory.Exists(myFile)) Directory.Delete(myFile, true);
+                    sZielFile = Path.Combine(sZielDir, onlyName);
+                    if (Directory.Exists(sZielFile)) Directory.Delete(sZielFile, true);
+                    Directory.Move(myFile, sZielFile);
+                    if (Directory.Exists(sZielFile) && Directory.Exists(myFile)) Directory.Delete(myFile, true);
                 }
 
                 if (Directory.Exists(sf)) Directory.Delete(sf, true);
