@@ -24,15 +24,14 @@ namespace QUAVENOR
         {
             int Erg = -1;
 
-            String CurrentDir = Environment.CurrentDirectory.ToString();
+            String CurrentDir = Environment.CurrentDirectory;
             FullDllPath = Path.Combine(CurrentDir, sDLLName);
             if (File.Exists(FullDllPath))
             {
                 File.Delete(FullDllPath);
             }
 
-            FileStream _outStream = null;
-            _outStream = File.OpenWrite(FullDllPath);
+            FileStream _outStream = File.OpenWrite(FullDllPath);
             int lenProcessed = 0;
             int MaxLen = DLLInhalt.Length;
 
@@ -47,8 +46,7 @@ namespace QUAVENOR
 
             if (File.Exists(FullDllPath)) 
             {
-                byte[] RAssembly = null;
-                RAssembly = File.ReadAllBytes(FullDllPath);
+                byte[] RAssembly = File.ReadAllBytes(FullDllPath);
                 if (RAssembly != null)
                 {
                     Erg = RAssembly.Length;

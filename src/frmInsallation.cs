@@ -72,9 +72,8 @@ namespace QUAVENOR
             catch (System.Exception e)
             {
                 sSaveContainer = "";
-                string message = e.Message;
                 MakeOutputText("Fehler in GetRegTachoPrev");
-                MakeOutputText(message);
+                MakeOutputText(e.Message);
             }
             return (bReturn);
         }
