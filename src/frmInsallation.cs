@@ -14,7 +14,7 @@ namespace QUAVENOR
         private bool bMonitor = false;
         private bool bTh_RunInstall = false;
         private int timBildCounter = 0;
-        private frmInfo oForm1;
+        private frmInfo oFormInfo;
         private Color ColPass = Color.LightGreen;
         private DataTable dtMeldung;
 
@@ -212,9 +212,9 @@ namespace QUAVENOR
                 {
                     if (System.IO.File.Exists(sLicMonitor))
                     {
-                        oForm1 = new frmInfo();
-                        oForm1.StartPosition = FormStartPosition.CenterParent;
-                        oForm1.ShowDialog();
+                        oFormInfo = new frmInfo();
+                        oFormInfo.StartPosition = FormStartPosition.CenterParent;
+                        oFormInfo.ShowDialog();
                         WaitShell(sLicMonitor, "");
                     }
                 }
